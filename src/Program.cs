@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using System.Net;
 
 internal static class Program {
     [STAThread]
@@ -25,7 +26,7 @@ internal static class Program {
             }
         }
         // Zero, the default, is accepted.
-        if (debugPort < 0 || debugPort > 65535) {
+        if (debugPort < IPEndPoint.MinPort || debugPort > IPEndPoint.MaxPort) {
             throw new ArgumentOutOfRangeException("debug-port");
         }
 
